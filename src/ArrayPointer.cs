@@ -57,7 +57,7 @@ namespace Asm6 {
     }
 
     public override int GetHashCode() {
-      return this.array.GetHashCode() ^ this.index.GetHashCode();
+      return (this.array?.GetHashCode() ?? 0) ^ this.index.GetHashCode();
     }
 
     #region Casting

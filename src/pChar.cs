@@ -122,7 +122,7 @@ namespace Asm6 {
     }
 
     public override int GetHashCode() {
-      return this.Buffer.GetHashCode() ^ this.index.GetHashCode();
+      return (this.Buffer?.GetHashCode() ?? 0) ^ this.index.GetHashCode();
     }
 
     public static bool operator ==(pChar a, pChar b) {
