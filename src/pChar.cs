@@ -77,7 +77,7 @@ namespace Asm6 {
     }
 
     static pChar() {
-      pChar.EmptyString = new pChar(new char[1] { (char)0 });
+      pChar.EmptyString = new pChar(new char[1] { '\0' });
       pChar.magicalPointerString = "!Magic values stored in pointers sounds like a bad idea to me!".ToCharArray();
       // Points into a private buffer that no other pointer shares, so == tells it apart from every
       // real pointer.
