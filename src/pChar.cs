@@ -166,11 +166,11 @@ namespace Asm6 {
         return null;
       // Reading stops at the first '\0', as in C. With no terminator, the rest of the buffer is
       // taken.
-      int distance = Array.IndexOf<char>(this.Buffer, '\0', this.Index);
-      if (distance < 0)
+      int end = Array.IndexOf<char>(this.Buffer, '\0', this.Index);
+      if (end < 0)
         return new string(this.Buffer, this.Index, this.Buffer.Length - this.Index);
       else
-        return new string(this.Buffer, this.Index, distance - this.Index);
+        return new string(this.Buffer, this.Index, end - this.Index);
     }
     #endregion
 
